@@ -98,7 +98,7 @@ public class Cube_Movement : MonoBehaviour
 		// Adds 2 to the saved level number.
 		PlayerPrefs.SetInt ("LevelNumber",PlayerPrefs.GetInt ("LevelNumber") + 2);
 
-		Application.LoadLevel ("Level_Selection");
+		Application.LoadLevel ("Level_Selection_Scene");
 	}
 		
 

@@ -64,11 +64,11 @@ public class Game_Play_Script : MonoBehaviour
         // Level_To_Load indexes Path here and lvl below, so both arrays need an entry for every
         // level index that can be saved.
         cam.GetComponent<hoMove>().pathContainer=Path[PlayerPrefs.GetInt("Level_To_Load")];
-        // A car_Buyed0 value other than 1, 2 or 3, including the default 0, leaves the bodies and
-        // cycly untouched.
-        if (PlayerPrefs.GetInt("car_Buyed0")==1)
+        // The vehicle chosen in the shop: a Selected_Gun value other than 1, 2 or 3, including the
+        // default 0, leaves the bodies and cycly untouched.
+        if (PlayerPrefs.GetInt("Selected_Gun")==1)
         {
-            Debug.Log("CYclenumber" + PlayerPrefs.GetInt("car_Buyed0"));
+            Debug.Log("CYclenumber" + PlayerPrefs.GetInt("Selected_Gun"));
             for (int i=0;i< playerbody.Length;i++)
             {
                 // Going through .material gives each renderer its own instance, so copying into it
@@ -79,18 +79,18 @@ public class Game_Play_Script : MonoBehaviour
             cycly.color = Color.green;
             
         }
-        else if (PlayerPrefs.GetInt("car_Buyed0") == 2)
+        else if (PlayerPrefs.GetInt("Selected_Gun") == 2)
         {
-            Debug.Log("CYclenumber" + PlayerPrefs.GetInt("car_Buyed0"));
+            Debug.Log("CYclenumber" + PlayerPrefs.GetInt("Selected_Gun"));
             for (int i = 0; i < playerbody.Length; i++)
             {
                 playerbody[i].GetComponent<Renderer>().material.CopyPropertiesFromMaterial(Matbody2);
             }
             cycly.color = Color.yellow;
         }
-        else if (PlayerPrefs.GetInt("car_Buyed0") == 3)
+        else if (PlayerPrefs.GetInt("Selected_Gun") == 3)
         {
-            Debug.Log("CYclenumber" + PlayerPrefs.GetInt("car_Buyed0"));
+            Debug.Log("CYclenumber" + PlayerPrefs.GetInt("Selected_Gun"));
             for (int i = 0; i < playerbody.Length; i++)
             {
                 playerbody[i].GetComponent<Renderer>().material.CopyPropertiesFromMaterial(Matbody3);

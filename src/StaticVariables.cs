@@ -49,7 +49,7 @@ public class StaticVariables
 
     public static int AlterAd;
     public static int CarrotCount;
-    public static int MaxLevels;
+    public static int MaxLevels = 10;
     public static int LookAtIndex;
     public static int total_int_Destroyed;
     public static int selectedBus;

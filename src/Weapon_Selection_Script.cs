@@ -208,9 +208,6 @@ public class Weapon_Selection_Script : MonoBehaviour
 			Checker = Math.Abs (Checker);					//IF Cheacker = -3; Math.Abs(-3) = 3
 
 
-			// length = length + 3 ................
-			length = length + Checker;
-
 			Checker = length;				//Cheker = length;
 
 		}
@@ -403,7 +400,7 @@ public class Weapon_Selection_Script : MonoBehaviour
 	public void Add_Calling_One()
 	{
 		Debug.Log ("Check");
-
+		AdsManagerMainMenu.instance.ShowRewardedVideo ();
 	}
 
 	public void OnApplicationQuit()
@@ -432,10 +429,14 @@ public class Weapon_Selection_Script : MonoBehaviour
 
 
 
+	void OnEnable()
+	{
+		AdsManagerMainMenu.onRewardedVideoClosedEvent += onRewardedVideoClosedEvent;
+	}
+
 	void OnDisable()
 	{
-
-
+		AdsManagerMainMenu.onRewardedVideoClosedEvent -= onRewardedVideoClosedEvent;
 	}
 
 
