@@ -14,7 +14,7 @@ public static class Program
 
 	public static void Main()
 	{
-		PlayerPrefs.Open(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Stunt_Bike", "PlayerPrefs.txt"));
+		PlayerPrefs.Open(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.Create), "Stunt_Bike", "PlayerPrefs.txt"));
 		Scenes.Register();
 		Engine.Load(Engine.Scenes[0].name);
 		while (Command(Console.ReadLine() ?? "quit"))
