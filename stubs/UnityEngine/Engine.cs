@@ -16,7 +16,6 @@ namespace UnityEngine
 		public static List<(string name, Action compose)> Scenes = new List<(string, Action)>();
 		public static List<GameObject> Roots = new List<GameObject>();
 		public static string Scene;
-		public static int Level;
 		public static bool QuitRequested;
 		internal static string pending;
 		internal static KeyCode key;
@@ -48,7 +47,6 @@ namespace UnityEngine
 			routines.Clear();
 			pending = null;
 			Scene = name;
-			Level = index;
 			Scenes[index].compose();
 			Wake(Behaviours());
 		}
@@ -207,7 +205,7 @@ namespace UnityEngine
 
 	public static class Application
 	{
-		public static int loadedLevel => Engine.Level;
+		public static int loadedLevel => Engine.Scenes.FindIndex(s => s.name == Engine.Scene);
 
 		public static void LoadLevel(string name)
 		{
