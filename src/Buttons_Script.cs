@@ -65,6 +65,7 @@ public class Buttons_Script : MonoBehaviour {
 
         Audio_Object.playButtonClickSound();
 		Time.timeScale = 1f;
+		AudioListener.volume = 1;
 		Pause_Panel.SetActive (false);
 		SmallCanvas.SetActive (true);
 

@@ -17,6 +17,9 @@ public class Level_Selection_Script : MonoBehaviour {
 		audio_Obj = GameObject.Find("Script_Holder").GetComponent<AudioScript>();
 		audio_Obj.playMusic (-1);
 		AudioListener.volume = 1f;
+		// LoadLevel keeps the unlock count under Unlocked_Levels while Level_To_Load holds the picked
+		// level, so the higher of the two is the count again.
+		PlayerPrefs.SetInt ("Level_To_Load", System.Math.Max (PlayerPrefs.GetInt ("Level_To_Load"), PlayerPrefs.GetInt ("Unlocked_Levels")));
 		// This reads the raw stored value, before the 0 and 11 adjustments below.
 		LoadLevel_PP_Value = PlayerPrefs.GetInt ("Level_To_Load");
         PlayerPrefs.SetInt("Quality_Integer", Singleton_Cls.Instance.quality_Integer);
@@ -81,8 +84,9 @@ public class Level_Selection_Script : MonoBehaviour {
         audio_Obj.playButtonClickSound ();
 		audio_Obj.playMusic (-2);
 		audio_Obj.playLoadingSound ();
-		// This shares its key with the unlock count read in Start, so picking a level overwrites
-		// that count.
+		// The picked level shares its key with the unlock count read in Start, so the count is kept
+		// under its own key first.
+		PlayerPrefs.SetInt ("Unlocked_Levels", LoadLevel_PP_Value);
 		PlayerPrefs.SetInt ("Level_To_Load", x);
 		Loading_Image.SetActive (true);
 		yes_Load_Level = true;

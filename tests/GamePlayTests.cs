@@ -70,6 +70,7 @@ public class GamePlayTests : Play
 		Do("click Resume_Pressed");
 		Assert.True(!Shown("Pause_Panel") && Shown("SmallCanvas"));
 		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(1, AudioListener.volume);
 		Assert.Equal(1, Count("Ad: smart banner"));
 	}
 

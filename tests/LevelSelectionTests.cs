@@ -35,6 +35,7 @@ public class LevelSelectionTests : Play
 	[Fact]
 	public void LoadLevel_saves_the_level_fills_the_bar_and_then_opens_the_gameplay()
 	{
+		PlayerPrefs.SetInt("Level_To_Load", 5);
 		Do("load Level_Selection_Scene", "click LoadLevel 3");
 		Assert.Equal(3, Pref("Level_To_Load"));
 		Assert.False(Get<AudioSource>("Script_Holder").isPlaying);
@@ -45,6 +46,10 @@ public class LevelSelectionTests : Play
 		Assert.Equal(0.991f, Get<Image>("Loading_Bar").fillAmount, 3);
 		Do("wait 1");
 		Assert.Equal("My_Game_Play_Scene", Engine.Scene);
+
+		// Picking an earlier level keeps the later ones unlocked.
+		Do("load Level_Selection_Scene");
+		Assert.True(Get<Button>("Level5").enabled && !Get<Button>("Level6").enabled);
 	}
 
 	[Fact]
