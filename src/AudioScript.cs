@@ -14,7 +14,7 @@ public class AudioScript : MonoBehaviour {
 	/// </summary>
 	AudioSource getAudioSource(AudioClip clip, bool loop, bool playAwake,float vol)
 	{
-		AudioSource newAudioSource= (AudioSource)gameObject.AddComponent<AudioSource>();
+		AudioSource newAudioSource= gameObject.AddComponent<AudioSource>();
 		newAudioSource.clip=clip;
 		newAudioSource.loop=loop;
 		newAudioSource.playOnAwake=playAwake;

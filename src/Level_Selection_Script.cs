@@ -52,7 +52,7 @@ public class Level_Selection_Script : MonoBehaviour {
 				Level_Buttons [i].GetComponent<Button> ().enabled = false;
 			}
 		}
-		Loading_Bar.GetComponent<Image> ().fillAmount = 0;
+		Loading_Bar.fillAmount = 0;
 		Loading_Image.SetActive (false);
 		// Sound_Mode 0 means sound on and 1 means muted.
 		if (Singleton_Cls.Instance.Sound_Mode == 0) {
@@ -69,9 +69,9 @@ public class Level_Selection_Script : MonoBehaviour {
 		if (yes_Load_Level) {
 			// The bar grows 0.001 per frame, so it takes about 1000 frames to fill, roughly 17 s
 			// at 60 fps.
-			Loading_Bar.GetComponent<Image> ().fillAmount += 0.001f;
+			Loading_Bar.fillAmount += 0.001f;
 		}
-		if (Loading_Bar.GetComponent<Image> ().fillAmount == 1f) {
+		if (Loading_Bar.fillAmount == 1f) {
 			yes_Load_Level = false;
 		
 			StartCoroutine ("Move_To_Game_Play");

@@ -75,8 +75,7 @@ public class MainScript : MonoBehaviour {
 
 		targetTime -= Time.deltaTime;
 
-		string Current_Time=ToHourseMinutesSeconds(targetTime);
-		TimeText.text = "" + Current_Time;
+		TimeText.text = ToHourseMinutesSeconds(targetTime);
 
 
 		if (targetTime <= 0f)

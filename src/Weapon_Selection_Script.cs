@@ -58,7 +58,7 @@ public class Weapon_Selection_Script : MonoBehaviour
 
 		Not_Enough_Money.SetActive (false);
 
-		Loading_Bar.GetComponent<Image> ().fillAmount = 0;
+		Loading_Bar.fillAmount = 0;
 
 		Loading_Image.SetActive (false);
 
@@ -94,12 +94,12 @@ public class Weapon_Selection_Script : MonoBehaviour
 		if (yes_Load_Level) 
 		{
 			// Adds 0.01 per frame, so a full bar takes about 100 frames regardless of frame rate.
-			Loading_Bar.GetComponent<Image> ().fillAmount += 0.01f;
+			Loading_Bar.fillAmount += 0.01f;
 		}
 
 		// Exact float comparison; repeated 0.01 steps may not land on 1, but Image clamps
 		// fillAmount to 1, which lets this match.
-		if (Loading_Bar.GetComponent<Image> ().fillAmount == 1) 
+		if (Loading_Bar.fillAmount == 1) 
 		{
 			yes_Load_Level = false;
 
@@ -201,14 +201,7 @@ public class Weapon_Selection_Script : MonoBehaviour
 		// If Checker <= 0................
 		if (Checker <= 0) 
 		{
-			int length = 0;
-
-			length = Vehicles.Length + Checker;				//length = Vehicles.Length + (-ve) Checker
-
-			Checker = Math.Abs (Checker);					//IF Cheacker = -3; Math.Abs(-3) = 3
-
-
-			Checker = length;				//Cheker = length;
+			Checker = Vehicles.Length + Checker;
 
 		}
 
