@@ -110,21 +110,21 @@ public class Game_Play_Script : MonoBehaviour
         
         // The int overload of Random.Range excludes the upper bound, giving 0 to 3, one per
         // skybox.
-        int _channelSelect = Random.Range(0, 4);
-        print("skybox number" + _channelSelect);
-        if (_channelSelect==0)
+        int skybox_Number = Random.Range(0, 4);
+        print("skybox number" + skybox_Number);
+        if (skybox_Number==0)
         {
             RenderSettings.skybox = skybox1;
         }
-        if (_channelSelect == 1)
+        if (skybox_Number == 1)
         {
             RenderSettings.skybox = skybox2;
         }
-        if (_channelSelect ==2)
+        if (skybox_Number ==2)
         {
             RenderSettings.skybox = skybox3;
         }
-        if (_channelSelect == 3)
+        if (skybox_Number == 3)
         {
             RenderSettings.skybox = skybox4;
         }
