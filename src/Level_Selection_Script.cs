@@ -20,7 +20,7 @@ public class Level_Selection_Script : MonoBehaviour {
 		// LoadLevel keeps the unlock count under Unlocked_Levels while Level_To_Load holds the picked
 		// level, so the higher of the two is the count again.
 		PlayerPrefs.SetInt ("Level_To_Load", System.Math.Max (PlayerPrefs.GetInt ("Level_To_Load"), PlayerPrefs.GetInt ("Unlocked_Levels")));
-		// This reads the raw stored value, before the 0 and 11 adjustments below.
+		// This reads the raw stored value, before the 0 and MaxLevels + 1 adjustments below.
 		LoadLevel_PP_Value = PlayerPrefs.GetInt ("Level_To_Load");
         PlayerPrefs.SetInt("Quality_Integer", Singleton_Cls.Instance.quality_Integer);
 		PlayerPrefs.SetInt ("Sound_Value", Singleton_Cls.Instance.Sound_Mode);
@@ -32,9 +32,10 @@ public class Level_Selection_Script : MonoBehaviour {
 
 		}
 
-		// A stored value of 11 is lowered to 10, the highest value InitializeLevel handles.
-		if (PlayerPrefs.GetInt ("Level_To_Load") == 11) {
-			PlayerPrefs.SetInt ("Level_To_Load", 10);
+		// A stored value of MaxLevels + 1 is lowered to MaxLevels, the highest value InitializeLevel
+		// handles.
+		if (PlayerPrefs.GetInt ("Level_To_Load") == StaticVariables.MaxLevels + 1) {
+			PlayerPrefs.SetInt ("Level_To_Load", StaticVariables.MaxLevels);
 		}
 
 
