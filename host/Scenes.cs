@@ -58,7 +58,7 @@ public static class Scenes
 		Make<Splash_To_Main_Script>("Splash");
 	}
 
-	// The menu's own script is not among the files: this scene holds the Script_Holder and the decor.
+	// The main menu has no script of its own: this scene holds the Script_Holder and the decor.
 	static void MainMenu()
 	{
 		ScriptHolder();

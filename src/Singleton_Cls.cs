@@ -46,7 +46,7 @@ public class Singleton_Cls
 
 
 	/// <summary>
-	/// Nothing in the shown code calls this, so the fields keep their defaults until the splash
+	/// Nothing calls this, so the fields keep their defaults until the splash
 	/// screen sets them.
 	/// </summary>
 	void Start ()
